@@ -25,8 +25,8 @@ namespace RMServerLog {
         /// </summary>
         private void OnBtnSave(object sender, RoutedEventArgs e) {
             var confirm = new Confirm { Owner = this };
-            confirm.Label0.Content = "Save these keywords?";
-            confirm.Label1.Content = TxtKeywords.Text;
+            confirm.LabelMessage.Content = "Save these keywords?";
+            confirm.LabelDetail.Content = TxtKeywords.Text;
             if (confirm.ShowDialog() == true) {
                 File.WriteAllText(KeywordsFile, TxtKeywords.Text);
                 new SaveOK { Owner = this }.ShowDialog();
